@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class EventShowHand : MonoBehaviour
+{
+    public void ShowHand(int hand)
+    {
+        Singleton<GameCtrl>.Instance.ShowUnitHand(hand);
+    }
+}
