@@ -1,0 +1,6 @@
+public enum EChannelType
+{
+    Instant,
+    GooglePlay,
+    ErCiYuan
+}

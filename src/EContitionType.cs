@@ -1,0 +1,6 @@
+public enum EContitionType
+{
+    AND,
+    OR,
+    NOT
+}

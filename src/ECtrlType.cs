@@ -1,0 +1,6 @@
+public enum ECtrlType
+{
+    Son,
+    Dad,
+    Son2
+}

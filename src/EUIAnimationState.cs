@@ -1,0 +1,7 @@
+public enum EUIAnimationState
+{
+    Idle,
+    Move,
+    Jump,
+    Down
+}

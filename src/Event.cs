@@ -1,0 +1,6 @@
+namespace HKEvent
+{
+    public class Event : System.EventArgs
+    {
+    }
+}

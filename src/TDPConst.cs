@@ -1,0 +1,7 @@
+namespace PridaRio
+{
+    public class TDPConst
+    {
+        public const string Item_Product_Gift = "com.example.puzzle.gift";
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Util
+{
+    public static void MoreGame()
+    {
+        Application.OpenURL("https://games.example/more");
+    }
+}

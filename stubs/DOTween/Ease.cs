@@ -1,0 +1,11 @@
+// Stands in for DG.Tweening.Ease: the easing curves a tween can use.
+namespace DG.Tweening
+{
+    public enum Ease
+    {
+        Linear,
+        InQuad,
+        OutQuad,
+        InOutQuad
+    }
+}

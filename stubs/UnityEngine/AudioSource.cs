@@ -1,0 +1,34 @@
+// Stand-in for the engine's AudioSource: holds the clip and whether it plays; nothing is heard.
+namespace UnityEngine
+{
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public bool loop;
+        public float volume = 1;
+        public bool mute;
+        bool playing;
+
+        public bool isPlaying { get { return playing; } }
+
+        public void Play()
+        {
+            playing = clip != null;
+        }
+
+        public void Stop()
+        {
+            playing = false;
+        }
+
+        public void Pause()
+        {
+            playing = false;
+        }
+
+        public void UnPause()
+        {
+            Play();
+        }
+    }
+}
