@@ -65,11 +65,11 @@ public static class Program
                 break;
             case "touch":
                 Collider2D unit = Singleton<GameCtrl>.Instance.curUnit.GetComponent<Collider2D>();
-                target.SendMessage("OnTriggerEnter2D", unit);
-                target.SendMessage("OnCollisionEnter2D", new Collision2D(unit));
+                target.SendMessage("OnTriggerEnter2D", unit, SendMessageOptions.DontRequireReceiver);
+                target.SendMessage("OnCollisionEnter2D", new Collision2D(unit), SendMessageOptions.DontRequireReceiver);
                 break;
             case "tap":
-                target.SendMessage("OnMouseDown");
+                target.SendMessage("OnMouseDown", null, SendMessageOptions.DontRequireReceiver);
                 break;
             case "drag":
                 Drag(target, new Vector3(Number(words[2]), Number(words[3]), target.transform.position.z));
@@ -103,7 +103,7 @@ public static class Program
         Vector3 end = cam.WorldToScreenPoint(to);
         Input.mousePosition = new Vector3(from.x, from.y, 0);
         Input.SetMouseButton(0, true);
-        target.SendMessage("OnMouseDown");
+        target.SendMessage("OnMouseDown", null, SendMessageOptions.DontRequireReceiver);
         for (int i = 1; i <= 10; i++)
         {
             Vector3 p = Vector3.Lerp(from, end, i / 10f);

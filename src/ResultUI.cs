@@ -31,6 +31,8 @@ public class ResultUI : BasePanelUI
     /// <param name="result"></param>
     public void ShowResult(bool result)
     {
+        buttonMain.gameObject.SetActive(true);
+        buttonWalkthrough.gameObject.SetActive(true);
         if (result)
         {
             Singleton<GameCtrl>.Instance.SetLevelStar(Singleton<GameCtrl>.Instance.CurLevelId, 1);

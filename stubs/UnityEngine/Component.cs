@@ -38,9 +38,9 @@ namespace UnityEngine
             return m_GameObject.GetComponents<T>();
         }
 
-        public void SendMessage(string methodName, object value = null)
+        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
-            m_GameObject.SendMessage(methodName, value);
+            m_GameObject.SendMessage(methodName, value, options);
         }
     }
 }

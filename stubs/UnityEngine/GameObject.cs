@@ -187,9 +187,10 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public void SendMessage(string methodName, object value = null)
+        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             object[] args = value == null ? new object[0] : new[] { value };
+            bool received = false;
             foreach (Component c in components.ToArray())
             {
                 MonoBehaviour b = c as MonoBehaviour;
@@ -200,8 +201,13 @@ namespace UnityEngine
                 MethodInfo m = Engine.FindMethod(b.GetType(), methodName, args.Length) ?? Engine.FindMethod(b.GetType(), methodName, 0);
                 if (m != null)
                 {
+                    received = true;
                     Engine.Call(b, m, Engine.Bind(m, m.GetParameters().Length == 0 ? new object[0] : args));
                 }
+            }
+            if (!received && options == SendMessageOptions.RequireReceiver)
+            {
+                Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }
         }
     }
