@@ -6,7 +6,6 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public float volume = 1;
-        public bool mute;
         bool playing;
 
         public bool isPlaying { get { return playing; } }
@@ -19,16 +18,6 @@ namespace UnityEngine
         public void Stop()
         {
             playing = false;
-        }
-
-        public void Pause()
-        {
-            playing = false;
-        }
-
-        public void UnPause()
-        {
-            Play();
         }
     }
 }

@@ -10,10 +10,6 @@ namespace UnityEngine
             m_Collider = other;
         }
 
-        public Collider2D collider { get { return m_Collider; } }
-
         public GameObject gameObject { get { return m_Collider.gameObject; } }
-
-        public Transform transform { get { return m_Collider.transform; } }
     }
 }

@@ -16,10 +16,6 @@ namespace UnityEngine
         {
         }
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         internal GameObject(string name, Type transformType, bool register)
         {
             this.name = name;

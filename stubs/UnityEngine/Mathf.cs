@@ -13,8 +13,6 @@ namespace UnityEngine
         public static float Asin(float f) { return (float)System.Math.Asin(f); }
         public static float Atan2(float y, float x) { return (float)System.Math.Atan2(y, x); }
         public static float Abs(float f) { return System.Math.Abs(f); }
-        public static float Max(float a, float b) { return a > b ? a : b; }
-        public static float Min(float a, float b) { return a < b ? a : b; }
 
         public static float Clamp(float value, float min, float max)
         {
@@ -24,11 +22,6 @@ namespace UnityEngine
         public static float Clamp01(float value)
         {
             return Clamp(value, 0, 1);
-        }
-
-        public static float Lerp(float a, float b, float t)
-        {
-            return a + (b - a) * Clamp01(t);
         }
 
         public static bool Approximately(float a, float b)

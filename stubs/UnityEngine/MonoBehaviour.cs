@@ -84,11 +84,6 @@ namespace UnityEngine
             invokes.RemoveAll(i => i.method != null && i.method.Name == methodName);
         }
 
-        public bool IsInvoking(string methodName)
-        {
-            return invokes.Exists(i => i.method != null && i.method.Name == methodName);
-        }
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (!gameObject.activeInHierarchy)
@@ -105,11 +100,6 @@ namespace UnityEngine
         public void StopAllCoroutines()
         {
             coroutines.Clear();
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
         }
     }
 }

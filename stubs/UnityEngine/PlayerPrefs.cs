@@ -5,37 +5,15 @@ namespace UnityEngine
 {
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        static readonly Dictionary<string, int> values = new Dictionary<string, int>();
 
         public static int GetInt(string key, int defaultValue = 0)
         {
-            object v;
-            return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
+            int v;
+            return values.TryGetValue(key, out v) ? v : defaultValue;
         }
 
         public static void SetInt(string key, int value)
-        {
-            values[key] = value;
-        }
-
-        public static float GetFloat(string key, float defaultValue = 0)
-        {
-            object v;
-            return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
-        }
-
-        public static void SetFloat(string key, float value)
-        {
-            values[key] = value;
-        }
-
-        public static string GetString(string key, string defaultValue = "")
-        {
-            object v;
-            return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
-        }
-
-        public static void SetString(string key, string value)
         {
             values[key] = value;
         }
@@ -48,10 +26,6 @@ namespace UnityEngine
         public static void DeleteAll()
         {
             values.Clear();
-        }
-
-        public static void Save()
-        {
         }
     }
 }

@@ -6,15 +6,5 @@ namespace UnityEngine
         static readonly System.Random random = new System.Random();
 
         public static float value { get { return (float)random.NextDouble(); } }
-
-        public static float Range(float min, float max)
-        {
-            return min + value * (max - min);
-        }
-
-        public static int Range(int min, int max)
-        {
-            return max <= min ? min : random.Next(min, max);
-        }
     }
 }

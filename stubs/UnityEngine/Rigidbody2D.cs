@@ -5,7 +5,6 @@ namespace UnityEngine
     {
         public bool isKinematic;
         public Vector2 velocity;
-        public float gravityScale = 1;
 
         public void AddForce(Vector2 force)
         {

@@ -14,11 +14,6 @@ namespace UnityEngine.Events
             listeners.Clear();
         }
 
-        public int GetListenerCount()
-        {
-            return listeners.Count;
-        }
-
         internal void CopyListeners(UnityEventBase source, Dictionary<Object, Object> map)
         {
             foreach (Delegate d in source.listeners)
