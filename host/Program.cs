@@ -66,7 +66,6 @@ public static class Program
             case "touch":
                 Collider2D unit = Singleton<GameCtrl>.Instance.curUnit.GetComponent<Collider2D>();
                 target.SendMessage("OnTriggerEnter2D", unit, SendMessageOptions.DontRequireReceiver);
-                target.SendMessage("OnCollisionEnter2D", new Collision2D(unit), SendMessageOptions.DontRequireReceiver);
                 break;
             case "tap":
                 target.SendMessage("OnMouseDown", null, SendMessageOptions.DontRequireReceiver);

@@ -16,8 +16,6 @@ public class Act
     public void BeginPlay()
     {
         vp_Timer.In(m_delayTime, Play, m_timer);
-
-        Play();
     }
 
     public virtual void Play()

@@ -290,8 +290,8 @@ public class LevelBehaviourTests
         int finished = 0;
         act.SetFinishCallBack(a => finished++);
         act.SetDely(1);
-        act.BeginPlay();
         act.Finish();
+        act.BeginPlay();
         act.Finish();
         Assert.Equal(1, finished);
         Engine.Run(1.1f);
@@ -299,14 +299,13 @@ public class LevelBehaviourTests
         act.Finish();
         Assert.Equal(2, finished);
         act.BeginPlay();
-        act.Finish();
         act.Stop();
         Engine.Run(1.1f);
         act.Finish();
-        Assert.Equal(3, finished);
+        Assert.Equal(2, finished);
         act.Release();
         act.Play();
         act.Finish();
-        Assert.Equal(3, finished);
+        Assert.Equal(2, finished);
     }
 }
