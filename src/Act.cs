@@ -28,7 +28,7 @@ public class Act
         if (null != m_timer && m_timer.Active)
         {
             m_timer.Cancel();
-            m_timer = null;
+            m_timer = new vp_Timer.Handle();
         }
     }
 
@@ -57,7 +57,7 @@ public class Act
         m_release = true;
         m_finishCallBack = null;
 
-        m_timer = null;
+        m_timer.Cancel();
         m_delayTime = 0;
     }
 

@@ -246,6 +246,7 @@ public class AdmobSDK : Singleton<AdmobSDK>{
         Debug.Log("Requesting Rewarded Ad.");
         // Every call replaces the current ad without checking whether one is already loaded.
         rewardedAd = new RewardedAd(rewardVideoID);
+        isRewardADLoad = false;
 
         this.rewardedAd.OnAdLoaded += (sender, args) =>
         {

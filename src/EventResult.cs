@@ -78,9 +78,8 @@ public class EventResult : MonoBehaviour
     void Down()
     {
         unitTsf.DOMove(targetPos + down, downTime);
-        // The win is reported at once, when the landing tween starts rather than when it ends, and
-        // it skips the gameState guard used by Win.
-        Singleton<GameCtrl>.Instance.GameOver(true);
+        // The win is reported at once, when the landing tween starts rather than when it ends.
+        Win();
 
     }
 

@@ -638,7 +638,7 @@ public class GameCtrl : Singleton<GameCtrl>
         levelPanel.Hide();
         playPanel.Hide();
 
-        gameState = EGameState.Menu;
+        gameState = EGameState.GameOver;
         // Assumes a level is loaded; curGameLevel is null after ReleaseCurLevel.
         curGameLevel.gameObject.SetActive(false);
         resultPanelBg.gameObject.SetActive(true);

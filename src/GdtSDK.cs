@@ -327,11 +327,11 @@ public class GdtSDK : Singleton<GdtSDK>
 
 	#region  Banner
     /// <summary>
-    /// Each call creates a new banner without closing the previous one; CloseBannerAdView only
-    /// reaches the latest.
+    /// Each call closes the previous banner before it creates a new one.
     /// </summary>
     public void LoadAndShowBanner()
     {
+        CloseBannerAdView();
         //显示一个广告横幅。
         banner = new UnifiedBannerAd(bannerPosId, new AdSize(375, 60));
         banner.SetListener(new BannerAdListener());

@@ -15,6 +15,8 @@ public class HUDText : MonoBehaviour {
     /// </summary>
     public void ShowSec(int sec, Vector3 pos)
     {
+        reduceSecText.rectTransform.DOKill();
+        reduceSecText.DOKill();
         reduceSecRoot.position = pos;
         reduceSecText.text = string.Format("+{0}S", sec);
         reduceSecText.color = reduceSecStartColor;

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Holds position and rotation vectors for the head, body, both hands and both legs.
 /// </summary>
-[SerializeField]
+[System.Serializable]
 public class InitPos
 {
     public Vector3 headPos;

@@ -56,6 +56,7 @@ public class ResultUI : BasePanelUI
             }
             
             buttonRestart.gameObject.SetActive(false);
+            SetStar(1);
             resultText.text = Singleton<Localization>.Instance.GetString("success");
             walkthroughText.text = Singleton<Localization>.Instance.GetString("button_walkthrough_share");
         }

@@ -179,6 +179,11 @@ public class EventTests
         Engine.Run(0.3f);
         Assert.True(ctrl.GameResult);
         Near(goal + new Vector3(0.25f, 0.1f, 0), ctrl.curUnitAnimation.transform.position);
+        result.Replay();
+        result.Jump();
+        result.Lose();
+        Engine.Run(0.9f);
+        Assert.False(ctrl.GameResult);
 
         result.Replay();
         Add<EventSuccessAnimation>().Jump();

@@ -286,7 +286,7 @@ public class LevelBehaviourTests
     public void ActFinishCallsBackOncePerPlay()
     {
         Engine.Reset();
-        Act act = new Act();
+        CountedAct act = new CountedAct();
         int finished = 0;
         act.SetFinishCallBack(a => finished++);
         act.SetDely(1);
@@ -300,12 +300,28 @@ public class LevelBehaviourTests
         Assert.Equal(2, finished);
         act.BeginPlay();
         act.Stop();
+        act.BeginPlay();
+        act.Stop();
         Engine.Run(1.1f);
         act.Finish();
         Assert.Equal(2, finished);
+        act.BeginPlay();
         act.Release();
+        Engine.Run(1.1f);
+        Assert.Equal(1, act.plays);
         act.Play();
         act.Finish();
         Assert.Equal(2, finished);
+    }
+
+    class CountedAct : Act
+    {
+        public int plays;
+
+        public override void Play()
+        {
+            base.Play();
+            plays++;
+        }
     }
 }

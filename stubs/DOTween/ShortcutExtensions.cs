@@ -1,4 +1,4 @@
-// Stands in for DG.Tweening.ShortcutExtensions: the tween shortcuts on Transform.
+// Stands in for DG.Tweening.ShortcutExtensions: the tween shortcuts on Transform, and DOKill.
 using UnityEngine;
 
 namespace DG.Tweening
@@ -60,6 +60,11 @@ namespace DG.Tweening
             Vector3 start = target.localScale;
             Vector3 end = new Vector3(endValue, endValue, endValue);
             return new Tweener(target, duration, p => target.localScale = start + (end - start) * p);
+        }
+
+        public static int DOKill(this Component target)
+        {
+            return Tweener.KillAll(target);
         }
 
         static Vector3 ShortestDelta(Vector3 from, Vector3 to)

@@ -61,6 +61,13 @@ namespace DG.Tweening
             killed = true;
         }
 
+        internal static int KillAll(Object target)
+        {
+            List<Tweener> found = running.FindAll(tween => tween.target == target && !tween.killed);
+            found.ForEach(tween => tween.Kill());
+            return found.Count;
+        }
+
         public void Pause()
         {
             paused = true;
