@@ -4,12 +4,12 @@ public class EventOpenCurGameOnMarket : MonoBehaviour
 {
 
     /// <summary>
-    /// Opens the HYKB app page on any channel other than 0 and GooglePlay; otherwise it opens the
+    /// Opens the HYKB app page on any channel other than Instant and GooglePlay; otherwise it opens the
     /// market.
     /// </summary>
     public void OpenCurGameOnMarket()
     {
-        if ((int)Singleton<Main>.Instance.channelType != 0 && 
+        if (Singleton<Main>.Instance.channelType != EChannelType.Instant && 
 			Singleton<Main>.Instance.channelType != EChannelType.GooglePlay)
         {
             Singleton<HYKBManager>.Instance.OpenOnHYKBApp(Singleton<HYKBManager>.Instance.GetHYKBGameId(Singleton<Main>.Instance.gameType));

@@ -39,7 +39,7 @@ public class LevelItem : MonoBehaviour
             {
                 if (levelData.levelName.Equals("Level_Templete"))
                 {
-                    Singleton<UIManager>.Instance.GetPanel<MessageTipUI>("MessageTipUI").ShowTip(Singleton<Localization>.Instance.GetString("come_soon"), 2);
+                    Singleton<UIManager>.Instance.GetPanel<MessageTipUI>(UConst.MessageTipUI_PrefabName).ShowTip(Singleton<Localization>.Instance.GetString("come_soon"), 2);
 
                     return;
                 }

@@ -191,7 +191,7 @@ public class LevelPanel : BasePanelUI
 
     LevelItem CreateLevelItem()
     {
-        GameObject levelItemObj = Object.Instantiate(levelItemPrefab) as GameObject;
+        GameObject levelItemObj = Object.Instantiate(levelItemPrefab);
         levelItemObj.transform.parent = gridTsf;
         levelItemObj.transform.localScale = Vector3.one;
         levelItemObj.SetActive(true);

@@ -56,7 +56,7 @@ public class PlayPanel : BasePanelUI
     {
         base.Init();
         rootRect.gameObject.SetActive(false);
-        Singleton<EventManager>.Instance.Register("Event_Update_Tip_Count", UpdateTipCountEvent);
+        Singleton<EventManager>.Instance.Register(UConst.Event_Update_Tip_Count, UpdateTipCountEvent);
     }
 
     public override void BtnEvent()
@@ -211,7 +211,7 @@ public class PlayPanel : BasePanelUI
     public override void OnRealse()
     {
         base.OnRealse();
-        Singleton<EventManager>.Instance.UnRegister("Event_Update_Tip_Count", UpdateTipCountEvent);
+        Singleton<EventManager>.Instance.UnRegister(UConst.Event_Update_Tip_Count, UpdateTipCountEvent);
     }
     #endregion
     void UpdateTipCountEvent(System.Object sender, HKEvent.Event args)

@@ -33,7 +33,7 @@ public class ShopUI : BasePanelUI
 
     ShopUIItem CreateShopItem()
     {
-        GameObject shopItemObj = Object.Instantiate(shopItemPrefab) as GameObject;
+        GameObject shopItemObj = Object.Instantiate(shopItemPrefab);
         shopItemObj.transform.parent = gridTsf;
         shopItemObj.transform.localScale = Vector3.one;
         shopItemObj.SetActive(true);
