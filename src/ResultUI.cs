@@ -124,7 +124,6 @@ public class ResultUI : BasePanelUI
     void SetStar(int starCount)
     {
         int length = starts.Length;
-        float time = 0;
         for (int i = 0; i < length; ++i)
         {
             starts[i].transform.localScale = Vector3.zero;
@@ -132,7 +131,6 @@ public class ResultUI : BasePanelUI
             {
                 starts[i].transform.gameObject.SetActive(true);
                 StartCoroutine(ShowStar(starts[i].transform, i * 0.5f));
-                time += i * 0.5f;
             }
             else
             {
