@@ -169,12 +169,12 @@ public class GameCtrl : Singleton<GameCtrl>
         // saved star keys bound to it.
         tempId = 1;
 
-        string sss = string.Empty;
+        string levelIdLines = string.Empty;
         for (int i = 1; i <= 30; i++)
         { 
-            sss += string.Format("{0},{0}\n",i);
+            levelIdLines += string.Format("{0},{0}\n",i);
         }
-        Debug.Log(sss);
+        Debug.Log(levelIdLines);
 
         levelDatas.Add(CreateLevelData(tempId, 1, "Level_Guide1", ECtrlType.Son));
         levelDatas.Add(CreateLevelData(tempId, 1, "Level_Guide2", ECtrlType.Son));

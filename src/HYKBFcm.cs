@@ -120,10 +120,10 @@ public class HYKBFcm :Singleton<HYKBFcm>
             // activity.
             if (code == (int)FcmCode.CODE_LOCK_TIME_IS_END)
             {
-                AndroidJavaClass cls_Parasite = new AndroidJavaClass("com.m3839.fcm.sdk.LaunchActivity");
-                AndroidJavaObject launchObject = cls_Parasite.GetStatic<AndroidJavaObject>("launchActivity");
-                AndroidJavaObject hykbContext = HykbContext.GetInstance().GetActivity();
-                hykbContext.Call("finish");
+                AndroidJavaClass launchActivityClass = new AndroidJavaClass("com.m3839.fcm.sdk.LaunchActivity");
+                AndroidJavaObject launchObject = launchActivityClass.GetStatic<AndroidJavaObject>("launchActivity");
+                AndroidJavaObject gameActivity = HykbContext.GetInstance().GetActivity();
+                gameActivity.Call("finish");
                 if (launchObject == null)
                 {
                     Debug.Log("launchobject 为空");

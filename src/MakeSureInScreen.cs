@@ -53,7 +53,7 @@ public class MakeSureInScreen : MonoBehaviour
             float thisY = thisPos.y;
 
 
-            bool xoryes = true;
+            bool xClamped = true;
             if (thisX > maxX)
             {
                 thisX = maxX;
@@ -64,11 +64,11 @@ public class MakeSureInScreen : MonoBehaviour
             }
             else
             {
-                xoryes = false;
+                xClamped = false;
             }
 
 
-            bool yoryes = true;
+            bool yClamped = true;
             if (thisY > maxY)
             {
                 thisY = maxY;
@@ -79,10 +79,10 @@ public class MakeSureInScreen : MonoBehaviour
             }
             else
             {
-                yoryes = false;
+                yClamped = false;
             }
 
-            if (xoryes || yoryes)
+            if (xClamped || yClamped)
             {
                 // The object is deactivated around the move and reactivated after it, so OnDisable
                 // and OnEnable handlers run on every clamp.
@@ -105,7 +105,7 @@ public class MakeSureInScreen : MonoBehaviour
             float thisY = thisPos.y;
 
 
-            bool xoryes = true;
+            bool xClamped = true;
             if (thisX > maxX)
             {
                 thisX = maxX;
@@ -116,11 +116,11 @@ public class MakeSureInScreen : MonoBehaviour
             }
             else
             {
-                xoryes = false;
+                xClamped = false;
             }
 
 
-            bool yoryes = true;
+            bool yClamped = true;
             if (thisY > maxY)
             {
                 thisY = maxY;
@@ -131,10 +131,10 @@ public class MakeSureInScreen : MonoBehaviour
             }
             else
             {
-                yoryes = false;
+                yClamped = false;
             }
 
-            if (xoryes || yoryes)
+            if (xClamped || yClamped)
             {
                 Singleton<GameCtrl>.Instance.curUnit.gameObject.SetActive(false);
 
